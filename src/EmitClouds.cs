@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class EmitClouds : MonoBehaviour
+{
+
+    public GameObject[] cloud;
+
+    public float tim;
+    public float timlm = 20f;
+    public float timlm1 = 20f;
+    int @object;
+    GameObject obj;
+
+    public float scalevalue = 2.0f;
+    public bool scalernd;
+
+    void  Start(){
+		timlm = Random.Range(20f , timlm1);
+		obj = (GameObject)Object.Instantiate(cloud[@object],transform.position,transform.rotation);
+		obj.transform.parent = transform;
+		obj.transform.localScale = new Vector3(scalevalue,scalevalue,scalevalue);
+	}
+	
+    void Update (){
+		tim += 2 * Time.deltaTime;
+	
+		if(tim > timlm){
+			timlm = Random.Range(20f , timlm1);
+			tim = 0;
+			
+			@object = Random.Range(0,cloud.Length);
+			
+			if(cloud[@object]){
+				if(scalernd){
+					scalevalue = Random.Range(0.2f , scalevalue);
+				}
+				obj = (GameObject)Object.Instantiate(cloud[@object],transform.position,transform.rotation);
+				obj.transform.parent = transform;
+				obj.transform.localScale = new Vector3(scalevalue,scalevalue,scalevalue);
+			}
+		}
+	}	
+}
