@@ -81,7 +81,7 @@ public class MainCamera : MonoBehaviour {
 	private float starheight=Screen.height-Screen.width*0.06f;
 	private float timebarheight=Screen.height-Screen.height*0.1f;
 	private float openfeintwidth=Screen.width*0.3f;
-	public HelpMenu_Numbers helpscreen;
+	public HelpMenu_Numbers1 helpscreen;
 	public bool raycast=true;
 
 	private Texture2D objCoin;
@@ -169,6 +169,7 @@ public class MainCamera : MonoBehaviour {
 				nextlevelname="Level"+curid;
 		}else
 			curname="1"+lev[lev.Length-2]+string.Empty+lev[lev.Length-1];
+		StartCoroutine(Main());
 	}
 	
 	/// <summary>
@@ -413,6 +414,7 @@ public class MainCamera : MonoBehaviour {
 			Application.LoadLevel("Mainmenu");
 		}
 		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.625f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"退出游戏")){
+			CmBillingAndroid.Instance.ExitWithUI();
 		}
 	}
 	
@@ -545,15 +547,14 @@ public class MainCamera : MonoBehaviour {
 				PlayerPrefs.SetInt("Star2"+UnityBuiltins.parseInt(levnum),1);
 				
 			}
-			// A 1-star result is recorded only when no better result exists. Coins come only from
-			// the branch where the level number is above nextNum.
+			// A 1-star result is recorded only when no better result exists. It pays 15 coins while
+			// the level number is at most nextNum, as the 2- and 3-star results do.
 			if(finalscreen.starcount==1&& PlayerPrefs.GetInt("Star3"+UnityBuiltins.parseInt(levnum),0)!=1&& PlayerPrefs.GetInt("Star2"+UnityBuiltins.parseInt(levnum),0)!=1)
 			{
 				if(UnityBuiltins.parseInt(levnum)<=PlayerPrefs.GetInt("nextNum",0)){
-					
+					Globe.countCoin+=15;
 				}else{
 					
-					Globe.countCoin+=15;
 				}
 				PlayerPrefs.SetInt("countCoin",Globe.countCoin);
 				PlayerPrefs.SetInt("Star1"+UnityBuiltins.parseInt(levnum),1);
