@@ -69,6 +69,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
 
+		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
+
 		public void SendMessage(string methodName, object value)
 		{
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
