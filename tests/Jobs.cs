@@ -90,9 +90,9 @@ public class Jobs : Play
 		Assert.True(Find("TipIn").active);
 		Assert.Equal("Level03", TipIn.indexLevel);
 		Tap("Button help", 1);
-		Tap("RepeatButton Map", 0);
+		Tap("RepeatButton Map", 1);
 		Do("frames 2");
-		Assert.Contains("scene Loading\nscene Level01", Output);
+		Assert.Contains("scene Loading\nscene Level02", Output);
 	}
 
 	[Fact]
