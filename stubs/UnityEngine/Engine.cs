@@ -63,7 +63,7 @@ namespace UnityEngine
 		}
 
 		// Queued for the next frame, as an answer from outside the engine arrives.
-		public static void Post(Action message) { messages.Add(message); }
+		internal static void Post(Action message) { messages.Add(message); }
 
 		public static void Frame()
 		{
@@ -215,7 +215,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The nearest active collider that the ray, running along +z, meets within distance.
+		// The nearest active collider that the ray meets within distance.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();

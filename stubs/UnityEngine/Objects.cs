@@ -168,7 +168,7 @@ namespace UnityEngine
 		// One world unit a pixel: the ray starts at the point, at the camera's depth, and runs along +z.
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(new Vector3(position.x, position.y, transform.position.z), new Vector3(0, 0, 1));
+			return new Ray(new Vector3(position.x, position.y, transform.position.z));
 		}
 	}
 
