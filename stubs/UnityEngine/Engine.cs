@@ -84,7 +84,7 @@ namespace UnityEngine
 			routines.RemoveAll(r => !r.owner.gameObject);
 			GUI.screen = new List<string>();
 			GUI.clickTaken = false;
-			ForEach(b => { GUI.Reset(); Call(b, "OnGUI"); });
+			ForEach(b => { GUI.Reset(); Call(b, "OnGUI"); GUI.DrawWindows(); });
 			ScreenList = GUI.screen;
 			Objects.RemoveAll(o => !o);
 			click = null;

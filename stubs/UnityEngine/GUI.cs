@@ -17,6 +17,7 @@ namespace UnityEngine
 		internal static List<string> screen = new List<string>();
 		internal static bool clickTaken;
 		static readonly Stack<Vector2> groups = new Stack<Vector2>();
+		static readonly List<System.Action> windows = new List<System.Action>();
 		static Vector2 offset;
 
 		// Each OnGUI call starts from the same state.
@@ -66,14 +67,38 @@ namespace UnityEngine
 			return value;
 		}
 
-		// Calls the window's function at once, inside its rect.
+		// The window's function runs after the OnGUI that calls this returns, with the skin of this call.
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
-			Add("Window", Name(text, null), clientRect, false);
-			BeginGroup(clientRect);
-			func(id);
-			EndGroup();
+			GUISkin windowSkin = skin;
+			windows.Add(() =>
+			{
+				skin = windowSkin;
+				Add("Window", Name(text, null), clientRect, false);
+				BeginGroup(clientRect);
+				func(id);
+				EndGroup();
+			});
 			return clientRect;
+		}
+
+		// Calls the windows the last OnGUI drew, each inside its rect.
+		internal static void DrawWindows()
+		{
+			foreach (System.Action window in windows)
+			{
+				Reset();
+				try
+				{
+					window();
+				}
+				catch (System.Exception e)
+				{
+					// Unity logs a script's exception and plays on.
+					Debug.Log(e);
+				}
+			}
+			windows.Clear();
 		}
 
 		public static void BeginGroup(Rect position)
