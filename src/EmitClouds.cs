@@ -31,12 +31,13 @@ public class EmitClouds : MonoBehaviour
 			@object = Random.Range(0,cloud.Length);
 			
 			if(cloud[@object]){
+				float scale = scalevalue;
 				if(scalernd){
-					scalevalue = Random.Range(0.2f , scalevalue);
+					scale = Random.Range(0.2f , scalevalue);
 				}
 				obj = (GameObject)Object.Instantiate(cloud[@object],transform.position,transform.rotation);
 				obj.transform.parent = transform;
-				obj.transform.localScale = new Vector3(scalevalue,scalevalue,scalevalue);
+				obj.transform.localScale = new Vector3(scale,scale,scale);
 			}
 		}
 	}	

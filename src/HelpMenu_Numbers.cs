@@ -18,13 +18,15 @@ public class HelpMenu_Numbers : MonoBehaviour
     public GUISkin ski;
 	public bool displaybutton = true;
 		
-	int helpbuttonwidth = Screen.width / 6;
-    int helpbuttonheight = Screen.height / 10;
+	int helpbuttonwidth;
+    int helpbuttonheight;
 	
 	public bool displayhelpmenu = false;
 	
     void  Start(){
 		@object =new GameObject[placements.Length];
+		helpbuttonwidth = Screen.width / 6;
+		helpbuttonheight = Screen.height / 10;
 	}
 
     void  Update (){

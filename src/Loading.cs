@@ -28,7 +28,10 @@ public class Loading : MonoBehaviour
     }
 	
 	
-    void  Update (){}
+    void  Update (){
+		time += Time.deltaTime;
+		timebg += Time.deltaTime;
+	}
 
     void  OnGUI()
 	{
@@ -38,8 +41,6 @@ public class Loading : MonoBehaviour
     }
 
     public void  DrawAnimation(){
-		time += Time.deltaTime;
-		
 		if(time >= 5/fps)
 		{
         	nowFram++;
@@ -52,8 +53,6 @@ public class Loading : MonoBehaviour
     }
 
     public void  DrawBG(){
-        timebg += Time.deltaTime;
-
         if (timebg >= 5 / fps)
         {
             nowFrambg++;

@@ -51,9 +51,9 @@ public class MainCamera : MonoBehaviour {
 	public float alphavalue1;
 	private float bvelocity=1f;
 	public Texture2D escapeBG;
-	private float pausebuttonwidth=Screen.width * MainMenu.biliW/10;
-	private float pausebuttonheight=Screen.height * MainMenu.biliH/8;
-	private int screenx=Screen.width /2-Screen.width/2/2;
+	private float pausebuttonwidth;
+	private float pausebuttonheight;
+	private int screenx;
 	private Texture2D imgTipBG;
 	private Texture2D imgTipStr;
 	private Texture2D imgTipStr1;
@@ -62,12 +62,12 @@ public class MainCamera : MonoBehaviour {
 	private Rect windowfunRect;
 	private Rect escapewindowfunRect;
 	private Rect helpwindowfunRect;
-	private float windowscreenx=Screen.width/2-Screen.width*0.5f/2;
-	private float windowscreeny=Screen.height/2-Screen.height*0.7f/2;
-	private float windowscreeny1=Screen.height/2-Screen.height*0.82f/2;
-	private float scorex=Screen.width*0.7f*MainMenu.biliW;
-	private float scorey=Screen.height*0.07f;
-	private float hiscorex=Screen.width*0.652f;
+	private float windowscreenx;
+	private float windowscreeny;
+	private float windowscreeny1;
+	private float scorex;
+	private float scorey;
+	private float hiscorex;
 	private int[] times=new int[3];
 	public int timerbar;
 	public float levelname1;
@@ -75,12 +75,12 @@ public class MainCamera : MonoBehaviour {
 	public float escapelevelname1=0.3f;
 	public float escapelevelname2=0.75f;
 	private float fp;
-	private float starwidth=Screen.width*0.06f;
+	private float starwidth;
 	private float displaybonus;
 	private int tempbonuspoint=0;
-	private float starheight=Screen.height-Screen.width*0.06f;
-	private float timebarheight=Screen.height-Screen.height*0.1f;
-	private float openfeintwidth=Screen.width*0.3f;
+	private float starheight;
+	private float timebarheight;
+	private float openfeintwidth;
 	public HelpMenu_Numbers1 helpscreen;
 	public bool raycast=true;
 
@@ -99,7 +99,7 @@ public class MainCamera : MonoBehaviour {
 	
 	/// <summary>
 	/// On Android the back key opens the same pause state as the on-screen pause button: the timer
-	/// stops, taps are ignored and the exit dialog is requested.
+	/// stops, play freezes, taps are ignored and the exit dialog is requested.
 	/// </summary>
 	public void  Update (){
 		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)){
@@ -107,6 +107,7 @@ public class MainCamera : MonoBehaviour {
            	levelmenudisplay = true;
 			isHelp=false;
 			raycast=false;
+			Time.timeScale=0;
 			CmBillingAndroid.Instance.ExitWithUI();
 		}
 	}
@@ -146,6 +147,17 @@ public class MainCamera : MonoBehaviour {
 		times[0]=timerbar/3;
 		pausebuttonwidth=Screen.width /10;
 		pausebuttonheight=Screen.height /8;
+		screenx=Screen.width /2-Screen.width/2/2;
+		windowscreenx=Screen.width/2-Screen.width*0.5f/2;
+		windowscreeny=Screen.height/2-Screen.height*0.7f/2;
+		windowscreeny1=Screen.height/2-Screen.height*0.82f/2;
+		scorex=Screen.width*0.7f*MainMenu.biliW;
+		scorey=Screen.height*0.07f;
+		hiscorex=Screen.width*0.652f;
+		starwidth=Screen.width*0.06f;
+		starheight=Screen.height-Screen.width*0.06f;
+		timebarheight=Screen.height-Screen.height*0.1f;
+		openfeintwidth=Screen.width*0.3f;
 		intImg=new Texture2D[10];
 		for(int i=0;i<intImg.Length;i++){
 			intImg[i]=Resources.Load("Num_0"+i) as Texture2D;
@@ -360,6 +372,7 @@ public class MainCamera : MonoBehaviour {
 			{
 				isTip=false;
 				levelmenudisplay=true;
+				Time.timeScale=0;
 			}
 		}else if(indexTip==1)
 		{
@@ -526,8 +539,8 @@ public class MainCamera : MonoBehaviour {
 				PlayerPrefs.SetInt("countCoin",Globe.countCoin);
 				
 			}
-			// A 2-star result pays only if the level has never had 3 stars: +25 the first time, or
-			// +10 when moving up from 1 star.
+			// A 2-star result pays once, and only if the level has never had 3 stars: +25 the first
+			// time, or +10 when moving up from 1 star.
 			if(finalscreen.starcount==2 && PlayerPrefs.GetInt("Star3"+UnityBuiltins.parseInt(levnum),0)!=1)
 			{
 
@@ -537,7 +550,7 @@ public class MainCamera : MonoBehaviour {
 					{
 						Debug.Log("asd 6666666666666666666666666666666666666666" );
 						Globe.countCoin+=25;
-					}else if(PlayerPrefs.GetInt("Star1"+UnityBuiltins.parseInt(levnum),0)==1)
+					}else if(PlayerPrefs.GetInt("Star1"+UnityBuiltins.parseInt(levnum),0)==1&&PlayerPrefs.GetInt("Star2"+UnityBuiltins.parseInt(levnum),0)!=1)
 					{
 						Debug.Log("asd 77777777777777777777777777777777777777777" );
 						Globe.countCoin+=10;
@@ -547,9 +560,9 @@ public class MainCamera : MonoBehaviour {
 				PlayerPrefs.SetInt("Star2"+UnityBuiltins.parseInt(levnum),1);
 				
 			}
-			// A 1-star result is recorded only when no better result exists. It pays 15 coins while
+			// A 1-star result is recorded once, and only when no better result exists. It pays 15 coins while
 			// the level number is at most nextNum, as the 2- and 3-star results do.
-			if(finalscreen.starcount==1&& PlayerPrefs.GetInt("Star3"+UnityBuiltins.parseInt(levnum),0)!=1&& PlayerPrefs.GetInt("Star2"+UnityBuiltins.parseInt(levnum),0)!=1)
+			if(finalscreen.starcount==1&& PlayerPrefs.GetInt("Star3"+UnityBuiltins.parseInt(levnum),0)!=1&& PlayerPrefs.GetInt("Star2"+UnityBuiltins.parseInt(levnum),0)!=1&& PlayerPrefs.GetInt("Star1"+UnityBuiltins.parseInt(levnum),0)!=1)
 			{
 				if(UnityBuiltins.parseInt(levnum)<=PlayerPrefs.GetInt("nextNum",0)){
 					Globe.countCoin+=15;
@@ -582,7 +595,7 @@ public class MainCamera : MonoBehaviour {
 		GUI.skin=ski1;
 		// A "SH_" level value of 5 means unlocked but not yet completed. 4 means completed with 0
 		// stars, and 1 to 3 is the best star count. A value here only ever goes up, except that 5
-		// is replaced on the first finish.
+		// is replaced on the first finish and 4 by any finish with stars.
 		if(PlayerPrefs.GetInt("SH_"+nextlevelname)==0)
 		 PlayerPrefs.SetInt("SH_"+nextlevelname,5);
 		
@@ -592,7 +605,7 @@ public class MainCamera : MonoBehaviour {
 			else
 				PlayerPrefs.SetInt("SH_Level"+curname,4);
 		else
-			if(finalscreen.starcount>PlayerPrefs.GetInt("SH_Level"+curname))// 当星级大于之前星级时
+			if(finalscreen.starcount>PlayerPrefs.GetInt("SH_Level"+curname)||PlayerPrefs.GetInt("SH_Level"+curname)==4)// 当星级大于之前星级时
 				if(finalscreen.starcount!=0)
 				PlayerPrefs.SetInt("SH_Level"+curname,finalscreen.starcount);
 				else

@@ -257,6 +257,7 @@ public class Jobs : Play
 	public void Help_window_in_a_level()
 	{
 		Load("Level01");
+		Assert.Contains("Button 帮助 667,422,133,48", Screen);
 		Tap("Button 帮助");
 		Assert.Equal(0, Time.timeScale);
 		Tap("Button soundonoff[0]");
@@ -293,10 +294,12 @@ public class Jobs : Play
 		Tap("Button ski2", 0);
 		Assert.Equal(60, Prefs("countCoin"));
 		Assert.Equal("Level02", Application.loadedLevelName);
-		Win(0);
+		Win(600);
+		Assert.Equal(4, Prefs("SH_Level02"));
 		Tap("Button ski2", 1);
 		Assert.Contains("scene Level02\nscene Level02", Output);
 		Win(0);
+		Assert.Equal(3, Prefs("SH_Level02"));
 		Tap("Button ski2", 2);
 		Engine.Frame();
 		Assert.Equal("MainMenu", Application.loadedLevelName);

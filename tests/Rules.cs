@@ -28,8 +28,8 @@ public class Rules : Play
 	public void Coins_by_stars_and_by_earlier_stars()
 	{
 		Load("Level01");
-		int[] frames = { 400, 200, 400, 0, 0 };
-		int[] coins = { 75, 85, 85, 90, 90 };
+		int[] frames = { 400, 400, 200, 200, 400, 0, 0 };
+		int[] coins = { 75, 75, 85, 85, 85, 90, 90 };
 		for (int i = 0; i < frames.Length; i++)
 		{
 			Win(frames[i]);

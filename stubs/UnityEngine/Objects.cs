@@ -59,7 +59,10 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
-			Component c = (Component)Activator.CreateInstance(type);
+			Screen.constructing = true;
+			Component c;
+			try { c = (Component)Activator.CreateInstance(type); }
+			finally { Screen.constructing = false; }
 			c.gameObject = this;
 			components.Add(c);
 			return c;

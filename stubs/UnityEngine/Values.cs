@@ -73,11 +73,20 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	// The phone's screen the game is laid out for.
+	// The phone's screen the game is laid out for. As in Unity, a component's constructor and field
+	// initializers may not ask for it; Awake and Start may.
 	public static class Screen
 	{
-		public static int width { get { return 800; } }
-		public static int height { get { return 480; } }
+		internal static bool constructing;
+
+		public static int width { get { return Size(800); } }
+		public static int height { get { return Size(480); } }
+
+		static int Size(int size)
+		{
+			if (constructing) throw new InvalidOperationException("Screen is not allowed in a constructor or field initializer; ask for it in Awake or Start");
+			return size;
+		}
 	}
 
 	public static class Time
