@@ -425,6 +425,7 @@ public class MainCamera : MonoBehaviour {
 		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.5f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"回主菜单")){
 			Time.timeScale=1;
 			Application.LoadLevel("Mainmenu");
+			MainMenu.isFirst=false;
 		}
 		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.625f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"退出游戏")){
 			CmBillingAndroid.Instance.ExitWithUI();
@@ -686,6 +687,7 @@ public class MainCamera : MonoBehaviour {
 		//重玩
 		if(GUI.Button(new Rect( windowfunRect.width*0.15f/2+(windowfunRect.width*0.3f)-(windowfunRect.width*0.3f)/2,windowfunRect.width*0.8f/3 -100*MainMenu.biliH- (windowfunRect.width*0.3f)/2, windowfunRect.width*0.3f, windowfunRect.width*0.3f),string.Empty)){
 			int lev2=Globe.countCoin;
+				if(MainMenu.nextNum1>PlayerPrefs.GetInt("nextNum",0))
 				PlayerPrefs.SetInt("nextNum",MainMenu.nextNum1);
 				Application.LoadLevel(Application.loadedLevelName);
 		}

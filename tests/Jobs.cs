@@ -276,8 +276,10 @@ public class Jobs : Play
 		Tap("Button 退出游戏");
 		Assert.Contains("exit dialog", Output);
 		Tap("Button 帮助");
+		PlayerPrefs.SetFloat("music", 0.25f);
 		Tap("Button 回主菜单");
 		Assert.Equal("Mainmenu", Application.loadedLevelName);
+		Assert.Equal(0.25f, PlayerPrefs.GetFloat("music", 0));
 	}
 
 	[Fact]

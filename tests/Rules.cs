@@ -50,6 +50,9 @@ public class Rules : Play
 		PlayerPrefs.SetInt("nextNum", 5);
 		Load("Level01");
 		Win(0);
+		Tap("Button ski2", 1);
+		Assert.Equal(5, Prefs("nextNum"));
+		Win(0);
 		Assert.Contains("DrawTexture icon 320,379,32,32\nDrawTexture Num_00 352,379,32,32", Screen);
 		Tap("Button ski2", 0);
 		Assert.Equal(90, Globe.countCoin);
