@@ -561,8 +561,8 @@ public class MainCamera : MonoBehaviour {
 				PlayerPrefs.SetInt("Star2"+UnityBuiltins.parseInt(levnum),1);
 				
 			}
-			// A 1-star result is recorded once, and only when no better result exists. It pays 15 coins while
-			// the level number is at most nextNum, as the 2- and 3-star results do.
+			// A 1-star result is recorded once, and only when no better result exists. It pays 15
+			// coins while the level number is at most nextNum, as the 2- and 3-star results do.
 			if(finalscreen.starcount==1&& PlayerPrefs.GetInt("Star3"+UnityBuiltins.parseInt(levnum),0)!=1&& PlayerPrefs.GetInt("Star2"+UnityBuiltins.parseInt(levnum),0)!=1&& PlayerPrefs.GetInt("Star1"+UnityBuiltins.parseInt(levnum),0)!=1)
 			{
 				if(UnityBuiltins.parseInt(levnum)<=PlayerPrefs.GetInt("nextNum",0)){
