@@ -9,7 +9,7 @@ public class Globe : MonoBehaviour
     /// Static, so one value shared by every Globe and kept across scene loads.
     /// </summary>
     [NonSerialized]
-    public static object nameLevel;
+    public static string nameLevel;
 
     [NonSerialized]
     public static int countCoin;

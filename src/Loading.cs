@@ -67,6 +67,6 @@ public class Loading : MonoBehaviour
 	
     public void  loadScene()
 	{
-		async = Application.LoadLevelAsync(string.Empty + Globe.nameLevel);
+		async = Application.LoadLevelAsync(Globe.nameLevel);
     }
 }

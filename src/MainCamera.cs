@@ -12,7 +12,7 @@ public class MainCamera : MonoBehaviour {
 	public bool guidisplay=true;
 	private bool ones=true;
 	public bool destroyjail;
-	public object mousepos;
+	public Vector3 mousepos;
 	public bool dont=true;
 	public bool timer=true;
 	public int gametime;
@@ -93,7 +93,7 @@ public class MainCamera : MonoBehaviour {
 	[NonSerialized]
 	public static bool isHelp=true;
 	
-	private object isShop;
+	private bool isShop;
 	public byte indexTip;
 	public int j;
 	
@@ -273,9 +273,8 @@ public class MainCamera : MonoBehaviour {
 				Time.timeScale=0;
 			}
 		}
-		// isShop is stored as an object holding a bool, so it is converted here. The shop uses its
-		// own id, 88, so it can sit alongside a window with id 0.
-		if(Convert.ToBoolean(isShop))
+		// The shop uses its own id, 88, so it can sit alongside a window with id 0.
+		if(isShop)
 		{
 			
 			GUI.skin=skinMain;
@@ -399,35 +398,35 @@ public class MainCamera : MonoBehaviour {
 	/// timeScale, which must be reset before leaving the paused state.
 	/// </summary>
 	public void  helpmenu (){
-		object hiscore__leftbutton_leftpos=null;
+		float but_left_pos;
 
 		GUI.skin=ski1;
 		if (PlayerPrefs.GetInt("SH_ipad")==0)
-		hiscore__leftbutton_leftpos=helpwindowfunRect.width*0.17f;
+		but_left_pos=helpwindowfunRect.width*0.17f;
 		else
-		hiscore__leftbutton_leftpos=helpwindowfunRect.width*0.1f;
-		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.125f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"再试一次")){
+		but_left_pos=helpwindowfunRect.width*0.1f;
+		if(GUI.Button(new Rect(but_left_pos,helpwindowfunRect.height*0.125f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"再试一次")){
 			Time.timeScale=1;
 			Application.LoadLevel(Application.loadedLevelName);
 		}
-		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.25f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"继续游戏")){
+		if(GUI.Button(new Rect(but_left_pos,helpwindowfunRect.height*0.25f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"继续游戏")){
 			Time.timeScale=1;
 			raycast=true;
 			helpscreen.displayhelpmenu=false;
 			helpscreen.buttonon=true;
 		}
-		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.375f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"设  置")){
+		if(GUI.Button(new Rect(but_left_pos,helpwindowfunRect.height*0.375f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"设  置")){
 			Time.timeScale=1;
 			raycast=true;
 			helpscreen.displayhelpmenu=false;
 			helpscreen.buttonon=true;
 		}
-		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.5f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"回主菜单")){
+		if(GUI.Button(new Rect(but_left_pos,helpwindowfunRect.height*0.5f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"回主菜单")){
 			Time.timeScale=1;
 			Application.LoadLevel("Mainmenu");
 			MainMenu.isFirst=false;
 		}
-		if(GUI.Button(new Rect(Convert.ToSingle(hiscore__leftbutton_leftpos),helpwindowfunRect.height*0.625f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"退出游戏")){
+		if(GUI.Button(new Rect(but_left_pos,helpwindowfunRect.height*0.625f,helpwindowfunRect.width*0.6f,helpwindowfunRect.height*0.1f),"退出游戏")){
 			CmBillingAndroid.Instance.ExitWithUI();
 		}
 	}
