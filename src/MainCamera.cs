@@ -125,7 +125,7 @@ public class MainCamera : MonoBehaviour {
 		objCoin=Resources.Load("Shop/icon") as Texture2D;
 		backShop=Resources.Load("Shop/backShop") as Texture2D;
 		skinMain=Resources.Load("Shop/MainMenu") as GUISkin;
-		objBill=GameObject.Find("Bill") as GameObject;
+		objBill=GameObject.Find("Bill");
 		if(objBill==null)
 		{
 			objBill=Instantiate(Resources.Load("Shop/Bill")) as GameObject;

@@ -88,10 +88,10 @@ public class MainMenu : MonoBehaviour
 
 	public virtual void Start() { 
 		//计算比例
-		biliW = (float)Screen.width / 800f; 
-		biliH = (float)Screen.height / 480f;
-		scrollPosition[0] = (float)50; 
-		scrollPosition[1] = (float)50; 
+		biliW = Screen.width / 800f; 
+		biliH = Screen.height / 480f;
+		scrollPosition[0] = 50; 
+		scrollPosition[1] = 50; 
 		// 是否解锁 
 
 		//取出记录状态 
@@ -110,13 +110,13 @@ public class MainMenu : MonoBehaviour
 			{ //初始化音乐选项
 				if (CmBillingAndroid.Instance.IsMusicEnabled()) 
 				{
-				PlayerPrefs.SetFloat("music", (float)1.0); 
-				PlayerPrefs.SetFloat("musicx", (float)1.0); 
+				PlayerPrefs.SetFloat("music", 1f); 
+				PlayerPrefs.SetFloat("musicx", 1f); 
 				} 
 				else 
 				{ 
-				PlayerPrefs.SetFloat("music", (float)0); 
-				PlayerPrefs.SetFloat("musicx", (float)0); 
+				PlayerPrefs.SetFloat("music", 0); 
+				PlayerPrefs.SetFloat("musicx", 0); 
 				}
 				//初始化计费
 			} 
@@ -125,7 +125,7 @@ public class MainMenu : MonoBehaviour
 		}
 
 			// Volume comes from prefs. It defaults to 0 (silent) if nothing was ever saved.
-			music.volume = PlayerPrefs.GetFloat("music", (float)0);
+			music.volume = PlayerPrefs.GetFloat("music", 0);
 
 		Debug.Log("music.volume==" + music.volume); 
 	} 
@@ -174,18 +174,18 @@ public class MainMenu : MonoBehaviour
 		// the menu stays drawn but cannot be clicked.
 		GUI.enabled = isDown;
 		//背景图
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), menuBG); 
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), menuBG); 
 		//根据状态去选择对应的绘制工具
 		if (menuState == STATE_MAIN) { 
 			drawMain(); 
 		} else if (menuState == STATE_SELECT) { 
 			// Clips the level grid so it stops 128 design pixels above the bottom. That leaves
 			// room for the back button and the title drawn after EndGroup.
-			GUI.BeginGroup(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height - 128 * biliH)); 
+			GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height - 128 * biliH)); 
 			drawSelect(); 
 			GUI.EndGroup(); 
 			GUI.skin = skinBack; 
-			if (GUI.Button(new Rect((float)0, (float)Screen.height - 100 * biliH, (float)100 * biliW, (float)100 * biliH), string.Empty)) 
+			if (GUI.Button(new Rect(0, Screen.height - 100 * biliH, 100 * biliW, 100 * biliH), string.Empty)) 
 			menuState = STATE_SELECTBIG; 
 			GUI.DrawTexture( new Rect( Screen.width - title.width * biliW, Screen.height - title.height * 1.5f * biliH, title.width * biliW, title.height * 1.5f * biliH ), title); }
 		else if (menuState == STATE_TIP) {
@@ -243,11 +243,11 @@ public class MainMenu : MonoBehaviour
 //声音图标
 		GUI.DrawTexture(new Rect(Screen.width / 2 - imgMusicV.width * 2 * biliW, Screen.height / 2 - imgMusicV.height * 2 * biliH, imgMusicV.width * biliW * 2, imgMusicV.height * biliH * 2), imgMusicV); 
 		//获取调节音量大小//居中显示背景音乐游标//
-		musicValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 + 20 * biliW, Screen.height / 2 - imgMusicV.height * 2 * biliH + (imgMusicV.height * 2 * biliH / 2), 226 * biliW, 100 * biliH), PlayerPrefs.GetFloat("music", (float)0), (float)0, (float)1);
+		musicValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 + 20 * biliW, Screen.height / 2 - imgMusicV.height * 2 * biliH + (imgMusicV.height * 2 * biliH / 2), 226 * biliW, 100 * biliH), PlayerPrefs.GetFloat("music", 0), 0, 1);
 		
 		//星星图标
 		GUI.DrawTexture(new Rect(Screen.width / 2 - imgMusicXV.width * 2 * biliW, Screen.height / 2 + imgMusicV.height * 2 * biliH, imgMusicXV.width * 2 * biliW, imgMusicXV.height * 2 * biliH), imgMusicXV); 
-		musicxValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 + 20 * biliW, Screen.height / 2 + imgMusicV.height * 2 * biliH + (imgMusicV.height * 2 * biliH / 2), 226 * biliW, 100 * biliH), PlayerPrefs.GetFloat("musicx", (float)0), (float)0, (float)1); //之前的项目不太注释不对数量的音效 
+		musicxValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 + 20 * biliW, Screen.height / 2 + imgMusicV.height * 2 * biliH + (imgMusicV.height * 2 * biliH / 2), 226 * biliW, 100 * biliH), PlayerPrefs.GetFloat("musicx", 0), 0, 1); //之前的项目不太注释不对数量的音效 
 		// The effects volume is saved on every GUI pass. Music volume is applied and saved only
 		// while the music source is playing.
 		PlayerPrefs.SetFloat("musicx", musicxValue);

@@ -35,7 +35,7 @@ public class Shop : MonoBehaviour
 	{
 		GUI.depth = guiDepth;
 		GUI.skin = skinMain;
-		windowShop=GUI.Window(0, new Rect((Screen.width - backShop.width*MainMenu.biliW) / 2, (Screen.height - backShop.height*MainMenu.biliH) / 2, backShop.width*MainMenu.biliW, backShop.height*MainMenu.biliH), id => drawShop(), System.String.Empty);
+		windowShop=GUI.Window(0, new Rect((Screen.width - backShop.width*MainMenu.biliW) / 2, (Screen.height - backShop.height*MainMenu.biliH) / 2, backShop.width*MainMenu.biliW, backShop.height*MainMenu.biliH), id => drawShop(), string.Empty);
 	}
 
     public void  drawShop()

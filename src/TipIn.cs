@@ -77,7 +77,7 @@ public class TipIn : MonoBehaviour
 		chr=tex.ToCharArray();
 		int ii=0;
 		for(int j=0;j<chr.Length;j++){
-			ii=int.Parse(string.Empty+(char)chr[j]);
+			ii=int.Parse(string.Empty+chr[j]);
 			GUI.DrawTexture(new Rect( rect1.x + rect1.width*j, rect1.y, rect1.width ,rect1.height),intImg[ii%10]);
 		}
 	}
