@@ -174,8 +174,7 @@ public class MainCamera : MonoBehaviour {
 			int curid=UnityBuiltins.parseInt(curname)+1;
 			if(curid<=9)
 			{
-				string id1="0"+curid;
-				nextlevelname="Level"+id1;
+				nextlevelname="Level0"+curid;
 			}
 			else
 				nextlevelname="Level"+curid;
@@ -193,10 +192,8 @@ public class MainCamera : MonoBehaviour {
 		if(score>0)
 			animscorefun();
 		if(guidisplay==true){
-			float alpha;
 			Color color= GUI.color;
-			alpha=1;
-			color.a=alpha;
+			color.a=1;
 			GUI.color=color;
 			if(timer==true){
 				isHelp=true;
@@ -329,10 +326,8 @@ public class MainCamera : MonoBehaviour {
 			
 			alphavalue=Mathf.SmoothStep(0,1,Time.time);
 			
-			float alpha;
 			Color color= GUI.color;
-			alpha=alphavalue;
-			color.a=alpha;
+			color.a=alphavalue;
 			GUI.color=color;
 			alphavalue1+=2*Time.deltaTime;
 			
@@ -340,10 +335,8 @@ public class MainCamera : MonoBehaviour {
 		else
 		{
 			alphavalue=Mathf.SmoothStep(10,0,Time.time);
-			float alpha;
 			Color color= GUI.color;
-			alpha=alphavalue;
-			color.a=alpha;
+			color.a=alphavalue;
 			GUI.color=color;
 			
 		}
@@ -576,13 +569,9 @@ public class MainCamera : MonoBehaviour {
 		}
 		openfeintwidth=windowfunRect.width*0.17f;
 		float star__leftbutton_topbutton=windowfunRect.width*0.09f*MainMenu.biliW;
-		float num_topposhi=windowfunRect.y*(-80)*MainMenu.biliH;
-		float num_botompos=windowfunRect.y*(-105)*MainMenu.biliH;
 		// The high score includes the time bonus as it stood when the clock stopped. Beating it
 		// also saves the star count and switches to the "new record" background.
 		if(displayscore+tempbonuspoint > PlayerPrefs.GetInt("SH_"+Application.loadedLevelName+"_hiscore")){
-			int a;
-			a=displayscore+tempbonuspoint;
 			PlayerPrefs.SetInt("SH_"+Application.loadedLevelName+"_hiscore",displayscore+tempbonuspoint);
 			PlayerPrefs.SetInt("SH_"+Application.loadedLevelName+"_hiscore_star",finalscreen.starcount);
 			
@@ -642,7 +631,6 @@ public class MainCamera : MonoBehaviour {
 
 				Debug.Log("parseInt(curname)=="+UnityBuiltins.parseInt(curname));
 
-				int lev1=PlayerPrefs.GetInt("nextNum",0);
 				Debug.Log("PlayerPrefs.GetInt(nextNum,0)=="+PlayerPrefs.GetInt("nextNum",0));
 				// From nextNum 3 onward, going past the furthest unlocked level needs the one-time
 				// "jihuo" activation purchase, which is handed to Billing instead of loading the
@@ -653,21 +641,20 @@ public class MainCamera : MonoBehaviour {
 					Billing.ae();
 				}else{
 					
-					int lev2=Globe.countCoin;
 					Debug.Log("(parseInt(curname)+1) == "+(UnityBuiltins.parseInt(curname)+1));
 					Debug.Log("PlayerPrefs.GetInt(nextNum,0)=="+PlayerPrefs.GetInt("nextNum",0));
 					// The next level costs 30 coins if it lies beyond nextNum, and is free if it
 					// is already reached. If coins are short, the window is hidden and tip 1
 					// offers the shop.
-					int lev3=((UnityBuiltins.parseInt(curname)+1)>PlayerPrefs.GetInt("nextNum",0))?30:0;
-					if(lev2<lev3)
+					int price=((UnityBuiltins.parseInt(curname)+1)>PlayerPrefs.GetInt("nextNum",0))?30:0;
+					if(Globe.countCoin<price)
 					{	
 						delayvar=true;
 						indexTip=1;
 						isTip=true;
 					}else{
 						delayvar=true;
-						Globe.countCoin-=lev3;
+						Globe.countCoin-=price;
 						PlayerPrefs.SetInt("countCoin",Globe.countCoin);
 
 						Application.LoadLevel(nextlevelname);		//打开下一关
@@ -685,7 +672,6 @@ public class MainCamera : MonoBehaviour {
 		
 		//重玩
 		if(GUI.Button(new Rect( windowfunRect.width*0.15f/2+(windowfunRect.width*0.3f)-(windowfunRect.width*0.3f)/2,windowfunRect.width*0.8f/3 -100*MainMenu.biliH- (windowfunRect.width*0.3f)/2, windowfunRect.width*0.3f, windowfunRect.width*0.3f),string.Empty)){
-			int lev2=Globe.countCoin;
 				if(MainMenu.nextNum1>PlayerPrefs.GetInt("nextNum",0))
 				PlayerPrefs.SetInt("nextNum",MainMenu.nextNum1);
 				Application.LoadLevel(Application.loadedLevelName);
@@ -700,7 +686,6 @@ public class MainCamera : MonoBehaviour {
 			MainMenu.isFirst=false;
 		}
 		
-float lastlinniu_toppos=	windowfunRect.width *0.8f /3+105*MainMenu.biliH;
 		float star_topbuttom=	windowfunRect.width *0.8f /3+105*MainMenu.biliH;
 		
 		GUI.DrawTexture(new Rect(finalmenubg[0].width/3*MainMenu.biliW+20*MainMenu.biliW,windowfunRect.height-96*MainMenu.biliH, 32*MainMenu.biliW,32*MainMenu.biliH), objCoin);
@@ -760,12 +745,10 @@ float lastlinniu_toppos=	windowfunRect.width *0.8f /3+105*MainMenu.biliH;
 	/// Every character must be a digit from 0 to 9, because it indexes intImg directly.
 	/// </summary>
 	public void  drawNum (Rect rect1,string tex){
-		char[] aa= null;
-		aa=tex.ToCharArray();
-		int tempnum=0;
-		for(int i=0;i<aa.Length;i++)
+		char[] chr=tex.ToCharArray();
+		for(int i=0;i<chr.Length;i++)
 		{
-			tempnum=UnityBuiltins.parseInt(string.Empty+aa[i]);
+			int tempnum=UnityBuiltins.parseInt(string.Empty+chr[i]);
 			GUI.DrawTexture(new Rect(rect1.x+rect1.width*i,rect1.y,rect1.width,rect1.height), intImg[tempnum]);
 		}
 	}
@@ -798,7 +781,6 @@ float lastlinniu_toppos=	windowfunRect.width *0.8f /3+105*MainMenu.biliH;
 	public IEnumerator Main (){
 		while(true){
 			RaycastHit hitt;
-			Touch touch;
 			mousepos=Input.mousePosition;
 			
 			if(raycast){

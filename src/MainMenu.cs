@@ -198,8 +198,7 @@ public class MainMenu : MonoBehaviour
 	}
 
 	public virtual void drawSelectBig() { 
-		int i = 0; 
-		for (i = 0; i < menuBMap.Length; i++) { 
+		for (int i = 0; i < menuBMap.Length; i++) { 
 			// Four maps per row. The step is 1.25 map widths, and there is a one-width left
 			// margin.
 			x = (i % 4) * (menuBMap[i].width * biliW + menuBMap[i].width * biliW / 4) + menuBMap[i].width * biliW; 

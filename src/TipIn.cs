@@ -52,16 +52,11 @@ public class TipIn : MonoBehaviour
             this.active=false;
 			MainMenu.setEnabled(true);
         }
-		int countCoinT=Globe.countCoin;
-		
         GUI.DrawTexture(new Rect((185) * MainMenu.biliW, (148) * MainMenu.biliH, 32 * MainMenu.biliW, 32 * MainMenu.biliH), coin);
-        drawNum(new Rect((190 + coin.width) * MainMenu.biliW, 148 * MainMenu.biliH, 32 * MainMenu.biliW, 32 * MainMenu.biliH), "" + countCoinT);
+        drawNum(new Rect((190 + coin.width) * MainMenu.biliW, 148 * MainMenu.biliH, 32 * MainMenu.biliW, 32 * MainMenu.biliH), "" + Globe.countCoin);
         GUI.DrawTexture(new Rect((185) * MainMenu.biliW, (248) * MainMenu.biliH, 32 * MainMenu.biliW, 32 * MainMenu.biliH), coin);
 		
-		string cc="";
-		
-        cc +=  "" +30;
-        drawNum(new Rect((190 + coin.width) * MainMenu.biliW, 248 * MainMenu.biliH, 32 * MainMenu.biliW, 32 * MainMenu.biliH), cc);
+        drawNum(new Rect((190 + coin.width) * MainMenu.biliW, 248 * MainMenu.biliH, 32 * MainMenu.biliW, 32 * MainMenu.biliH), "30");
     }
 	
     void  OnGUI()
@@ -73,12 +68,10 @@ public class TipIn : MonoBehaviour
     }
 	
 	public void  drawNum(Rect rect1, string tex){
-		char[] chr=null;
-		chr=tex.ToCharArray();
-		int ii=0;
+		char[] chr=tex.ToCharArray();
 		for(int j=0;j<chr.Length;j++){
-			ii=int.Parse(string.Empty+chr[j]);
-			GUI.DrawTexture(new Rect( rect1.x + rect1.width*j, rect1.y, rect1.width ,rect1.height),intImg[ii%10]);
+			int num=int.Parse(string.Empty+chr[j]);
+			GUI.DrawTexture(new Rect( rect1.x + rect1.width*j, rect1.y, rect1.width ,rect1.height),intImg[num%10]);
 		}
 	}
 	
