@@ -8,7 +8,7 @@ public class EmitClouds : MonoBehaviour
     public float tim;
     public float timlm = 20f;
     public float timlm1 = 20f;
-    int @object;
+    int index;
     GameObject obj;
 
     public float scalevalue = 2.0f;
@@ -16,7 +16,7 @@ public class EmitClouds : MonoBehaviour
 
     void  Start(){
 		timlm = Random.Range(20f , timlm1);
-		obj = (GameObject)Object.Instantiate(cloud[@object],transform.position,transform.rotation);
+		obj = (GameObject)Object.Instantiate(cloud[index],transform.position,transform.rotation);
 		obj.transform.parent = transform;
 		obj.transform.localScale = new Vector3(scalevalue,scalevalue,scalevalue);
 	}
@@ -28,14 +28,14 @@ public class EmitClouds : MonoBehaviour
 			timlm = Random.Range(20f , timlm1);
 			tim = 0;
 			
-			@object = Random.Range(0,cloud.Length);
+			index = Random.Range(0,cloud.Length);
 			
-			if(cloud[@object]){
+			if(cloud[index]){
 				float scale = scalevalue;
 				if(scalernd){
 					scale = Random.Range(0.2f , scalevalue);
 				}
-				obj = (GameObject)Object.Instantiate(cloud[@object],transform.position,transform.rotation);
+				obj = (GameObject)Object.Instantiate(cloud[index],transform.position,transform.rotation);
 				obj.transform.parent = transform;
 				obj.transform.localScale = new Vector3(scale,scale,scale);
 			}

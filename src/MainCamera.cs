@@ -568,7 +568,7 @@ public class MainCamera : MonoBehaviour {
 			isAdd=false;
 		}
 		openfeintwidth=windowfunRect.width*0.17f;
-		float star__leftbutton_topbutton=windowfunRect.width*0.09f*MainMenu.biliW;
+		float starsize=windowfunRect.width*0.09f*MainMenu.biliW;
 		// The high score includes the time bonus as it stood when the clock stopped. Beating it
 		// also saves the star count and switches to the "new record" background.
 		if(displayscore+tempbonuspoint > PlayerPrefs.GetInt("SH_"+Application.loadedLevelName+"_hiscore")){
@@ -694,27 +694,27 @@ public class MainCamera : MonoBehaviour {
 		GUI.skin=ski2;
 		if(this.finalscreen.starcount==3)
 		{
-			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,star__leftbutton_topbutton/MainMenu.biliW,star__leftbutton_topbutton/MainMenu.biliW), star[0]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[0]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton*2/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[0]);
+			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,starsize/MainMenu.biliW,starsize/MainMenu.biliW), star[0]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[0]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize*2/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[0]);
 		}
 		if(this.finalscreen.starcount==2)
 		{
-			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,star__leftbutton_topbutton/MainMenu.biliW,star__leftbutton_topbutton/MainMenu.biliW), star[0]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[0]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton*2/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[1]);
+			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,starsize/MainMenu.biliW,starsize/MainMenu.biliW), star[0]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[0]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize*2/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[1]);
 		}
 		if(this.finalscreen.starcount==1)
 		{
-			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,star__leftbutton_topbutton/MainMenu.biliW,star__leftbutton_topbutton/MainMenu.biliW), star[0]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[1]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton*2/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[1]);
+			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,starsize/MainMenu.biliW,starsize/MainMenu.biliW), star[0]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[1]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize*2/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[1]);
 		}
 		if(this.finalscreen.starcount==0)
 		{
-			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,star__leftbutton_topbutton/MainMenu.biliW,star__leftbutton_topbutton/MainMenu.biliW), star[1]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[1]);
-			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+star__leftbutton_topbutton*2/MainMenu.biliW, star_topbuttom, star__leftbutton_topbutton/MainMenu.biliW, star__leftbutton_topbutton/MainMenu.biliW), star[1]);
+			GUI.Label (new Rect(finalmenubg[0].width/3*MainMenu.biliW,star_topbuttom,starsize/MainMenu.biliW,starsize/MainMenu.biliW), star[1]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[1]);
+			GUI.Label (new Rect(finalmenubg[0].width*MainMenu.biliW/3+starsize*2/MainMenu.biliW, star_topbuttom, starsize/MainMenu.biliW, starsize/MainMenu.biliW), star[1]);
 		}
 		
 		GUI.DrawTexture(new Rect(finalmenubg[0].width/3*MainMenu.biliW,windowfunRect.width*0.8f/3 -15*MainMenu.biliH-10*MainMenu.biliH, 32*MainMenu.biliW,32*MainMenu.biliH), objCoin);

@@ -44,10 +44,10 @@ public class Shop : MonoBehaviour
 
 		for (int i = 0; i < 7; i++)
 		{
-			int btXfirst = (i / 4 == 0) ? 55 + 157 * (i % 4) : 85 + 205 * (i % 4);
-            int btXy = 89 + 130 * (i / 4);
+			int btX = (i / 4 == 0) ? 55 + 157 * (i % 4) : 85 + 205 * (i % 4);
+            int btY = 89 + 130 * (i / 4);
 
-			if (GUI.Button(new Rect(btXfirst*MainMenu.biliW, btXy*MainMenu.biliH, 115*MainMenu.biliW, 115*MainMenu.biliH), string.Empty, "about")){
+			if (GUI.Button(new Rect(btX*MainMenu.biliW, btY*MainMenu.biliH, 115*MainMenu.biliW, 115*MainMenu.biliH), string.Empty, "about")){
 				Billing.ShopBilling(string.Empty +(i + 2)) ;
 
             }
