@@ -361,8 +361,8 @@ public class MainMenu : MonoBehaviour
 			y = (i / 5) * (128 * biliH + 30 * biliH); 
 			string index = null; 
 			// Names are zero-padded for two digits. Map 0 gives "Level01".."Level09", and slot 9
-			// gives "Level10". Map 1, slot 4 gives "Level15". The same rule is repeated at line
-			// 362 and must stay in step with it.
+			// gives "Level10". Map 1, slot 4 gives "Level15". The same rule is repeated below, where
+			// TipIn.indexLevel is set, and must stay in step with it.
 			if(idWindow > 0 || i == 9) index = "Level" + (idWindow * 10 + i + 1); 
 			else index = "Level0" + (idWindow * 10 + i + 1); 
 			// A level is locked if it is past saved progress on a map not below nextNum/10. Any
